@@ -131,7 +131,15 @@ namespace SpiceXLib {
 		}
 
 		public void Dispose() {
-			this.Finalize();
+			lock(this) {
+			if(m_ConnectionPoint != null) {
+				foreach(_IOSpiceXEvents_SinkHelper helper_ in m_aEventSinkHelpers)
+					m_ConnectionPoint.Unadvise(helper_.m_dwCookie);
+				Marshal.ReleaseComObject(m_ConnectionPoint);
+				m_ConnectionPoint = null;
+				m_aEventSinkHelpers = null;
+				}
+			}
 			GC.SuppressFinalize(this);
 		}
 	}
