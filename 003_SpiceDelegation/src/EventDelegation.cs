@@ -24,8 +24,9 @@ namespace SpiceDelegation
 		public void SetOnDisconnectedHandler(Action<object, int> handler)
 		{
 			this.onDisconnectedHandler = handler;
-			// Each call adds another subscription while keeping only the latest handler, so
-			// calling Set twice makes the latest handler run twice per disconnect.
+			// An earlier subscription is dropped first, so however often Set is called there is
+			// exactly one, calling the latest handler.
+			this.spice.OnDisconnected -= new _IOSpiceXEvents_OnDisconnectedEventHandler(spice_OnDisconnected);
 			this.spice.OnDisconnected += new _IOSpiceXEvents_OnDisconnectedEventHandler(spice_OnDisconnected);
 		}
 
@@ -56,6 +57,7 @@ namespace SpiceDelegation
 		public void SetOnMenuItemSelectedHandler(Action<object, int> handler)
 		{
 			this.onMenuItemSelected = handler;
+			this.spice.OnMenuItemSelected -= new _IOSpiceXEvents_OnMenuItemSelectedEventHandler(spice_OnMenuItemSelected);
 			this.spice.OnMenuItemSelected += new _IOSpiceXEvents_OnMenuItemSelectedEventHandler(spice_OnMenuItemSelected);
 		}
 
