@@ -7,7 +7,7 @@ namespace SpiceXLib {
 	/// Early-bound view of the control. The Guid and every DispId must match the COM type library,
 	/// or calls fail at run time.
 	/// </summary>
-	[ComImport, Guid("F5CAFE2A-DEB4-480C-ACC6-356A13B979A5"), TypeLibType((short)0x10C0)]
+	[ComImport, Guid("F5CAFE2A-DEB4-480C-ACC6-356A13B979A5"), TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FNonExtensible | TypeLibTypeFlags.FDispatchable)]
 	public interface IOSpiceX
 	{
 
@@ -52,7 +52,7 @@ namespace SpiceXLib {
 	}
 
 
-	[ComImport, Guid("ACD6D89C-938D-49B4-8E81-DDBD13F4B48A"), ComSourceInterfaces("SpiceXLib._IOSpiceXEvents\0\0"), TypeLibType((short) 34), ClassInterface((short)0)]
+	[ComImport, Guid("ACD6D89C-938D-49B4-8E81-DDBD13F4B48A"), ComSourceInterfaces("SpiceXLib._IOSpiceXEvents\0\0"), TypeLibType(TypeLibTypeFlags.FCanCreate | TypeLibTypeFlags.FControl), ClassInterface(ClassInterfaceType.None)]
 	public partial class OSpiceXClass : IOSpiceX, OSpiceX, _IOSpiceXEvents_Event {
 		/// <summary>
 		/// InternalCall externs have no managed body; the runtime forwards each call to the COM
@@ -96,10 +96,10 @@ namespace SpiceXLib {
 	}
 
 	/// <summary>
-	/// InterfaceType 2 is InterfaceIsIDispatch, so events arrive through IDispatch and are routed
+	/// As an InterfaceIsIDispatch interface, events arrive through IDispatch and are routed
 	/// by DispId, not by method order.
 	/// </summary>
-	[ComImport, Guid("3C0CD01E-311F-4B9B-B347-C6E5D6611BE1"), TypeLibType((short) 0x1000), InterfaceType((short) 2)]
+	[ComImport, Guid("3C0CD01E-311F-4B9B-B347-C6E5D6611BE1"), TypeLibType(TypeLibTypeFlags.FDispatchable), InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
 	public interface _IOSpiceXEvents {
 		[MethodImpl(MethodImplOptions.InternalCall), DispId(1)]
 		void OnDisconnected([In] int ErrCode);

@@ -13,7 +13,7 @@ namespace SpiceXLib {
 	/// .NET events of _IOSpiceXEvents. On a COM object the runtime builds the event provider named
 	/// here over it when the first handler is added.
 	/// </summary>
-	[ComEventInterface(typeof(_IOSpiceXEvents), typeof(_IOSpiceXEvents_EventProvider)), TypeLibType((short) 16), ComVisible(false)]
+	[ComEventInterface(typeof(_IOSpiceXEvents), typeof(_IOSpiceXEvents_EventProvider)), TypeLibType(TypeLibTypeFlags.FHidden), ComVisible(false)]
 	public interface _IOSpiceXEvents_Event {
 		event _IOSpiceXEvents_OnDisconnectedEventHandler OnDisconnected;
 		event _IOSpiceXEvents_OnMenuItemSelectedEventHandler OnMenuItemSelected;
