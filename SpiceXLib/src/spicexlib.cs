@@ -45,13 +45,8 @@ namespace SpiceXLib {
 		/// the connection point.
 		/// </summary>
 		private void Init() {
-			System.Runtime.InteropServices.ComTypes.IConnectionPoint pconnpt = null;
-			Guid _IOSpiceXEventsGuid = new Guid(new byte[] {
-				0x1E, 0xD0, 0x0C, 0x3C, 0x1F, 0x31, 0x9B, 0x4B, 0xB3, 0x47, 0xC6, 0xE5, 0xD6, 0x61, 
-				0x1B, 0xE1
-			});
-			m_ConnectionPointContainer.FindConnectionPoint(ref _IOSpiceXEventsGuid, out pconnpt);
-			m_ConnectionPoint = (System.Runtime.InteropServices.ComTypes.IConnectionPoint)pconnpt;
+			Guid _IOSpiceXEventsGuid = typeof(_IOSpiceXEvents).GUID;
+			m_ConnectionPointContainer.FindConnectionPoint(ref _IOSpiceXEventsGuid, out m_ConnectionPoint);
 			m_aEventSinkHelpers = new System.Collections.ArrayList();
 		}
 	
